@@ -66,8 +66,8 @@ public class Scene
                     field.SetValue(script, Activator.CreateInstance(field.FieldType, field.Name));
             }
         }
-        foreach (var pair in saved)
-            PlayerPrefs.SetInt(pair.Split('=')[0], int.Parse(pair.Split('=')[1]));
+        foreach (var pair in saved.Select(arg => arg.Split('=')))
+            PlayerPrefs.SetInt(pair[0], int.Parse(pair[1]));
         Send("Start");
     }
 
