@@ -27,7 +27,7 @@ public class Scene
         // The arrows start hidden and off, as on the welcome screen.
         foreach (var arrow in new[] { this["LeftButton"], this["RightBtn"] })
         {
-            arrow.GetComponent<Renderer>().material.color = new Color(0, 0, 0, 0);
+            arrow.GetComponent<Renderer>().material.color = Color.clear;
             arrow.GetComponent<Collider2D>().enabled = false;
         }
         foreach (var label in new[] { "start", "rate", "exit" })

@@ -34,27 +34,27 @@ public class ChooseLevel : MonoBehaviour {
         }
         if (StarValue == 1)
         {
-            star1.GetComponent<Renderer>().material.color = new Color(1, 1, 1);
+            star1.GetComponent<Renderer>().material.color = Color.white;
             star2.GetComponent<Renderer>().material.color = new Color(0.4f, 0.4f, 0.4f, 0.85f);
             star3.GetComponent<Renderer>().material.color = new Color(0.4f, 0.4f, 0.4f, 0.85f);
 
         }
         if (StarValue == 2)
         {
-            star1.GetComponent<Renderer>().material.color = new Color(1, 1, 1);
-            star2.GetComponent<Renderer>().material.color = new Color(1, 1, 1);
+            star1.GetComponent<Renderer>().material.color = Color.white;
+            star2.GetComponent<Renderer>().material.color = Color.white;
             star3.GetComponent<Renderer>().material.color = new Color(0.4f, 0.4f, 0.4f, 0.85f);
         }
         if (StarValue == 3)
         {
-            star1.GetComponent<Renderer>().material.color = new Color(1, 1, 1);
-            star2.GetComponent<Renderer>().material.color = new Color(1, 1, 1);
-            star3.GetComponent<Renderer>().material.color = new Color(1, 1, 1);
+            star1.GetComponent<Renderer>().material.color = Color.white;
+            star2.GetComponent<Renderer>().material.color = Color.white;
+            star3.GetComponent<Renderer>().material.color = Color.white;
         }
 
         // Level 1 is always shown unlocked.
         if (name == "1") {
-            gameObject.GetComponent<Renderer>().material.color = new Color(1, 1, 1);
+            gameObject.GetComponent<Renderer>().material.color = Color.white;
         }
     }
 

@@ -27,10 +27,10 @@ public class StartLabelWork : MonoBehaviour
             // arrow shown and on, and its own press slides the first level page in.
             foreach (GameObject label in new[] { start, rate, exit })
             {
-                label.GetComponent<Renderer>().material.color = new Color(0, 0, 0, 0);
+                label.GetComponent<Renderer>().material.color = Color.clear;
                 label.GetComponent<Collider2D>().enabled = false;
             }
-            RightBtn.GetComponent<Renderer>().material.color = new Color(1, 1, 1, 1);
+            RightBtn.GetComponent<Renderer>().material.color = Color.white;
             RightBtn.GetComponent<Collider2D>().enabled = true;
             RightBtn.SendMessage("OnMouseDown");
         }

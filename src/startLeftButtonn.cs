@@ -68,7 +68,7 @@ public class startLeftButtonn : MonoBehaviour {
         // After a back step a forward step is possible, so the right arrow is shown and made
         // clickable again.
         RightBtn.gameObject.GetComponent<Collider2D>().enabled = true;
-        RightBtn.GetComponent<Renderer>().material.color = new Color(1, 1, 1, 1);
+        RightBtn.GetComponent<Renderer>().material.color = Color.white;
         doit = true;
 
         if (startSceenValue == 0)//exit app
@@ -91,8 +91,8 @@ public class startLeftButtonn : MonoBehaviour {
 
             // Back on the welcome screen, alpha 0 hides both arrows and their colliders are
             // disabled. The start, rate and exit labels get their colour and input back.
-            GetComponent<Renderer>().material.color = new Color(0, 0, 0, 0);
-            RightBtn.GetComponent<Renderer>().material.color = new Color(0, 0, 0, 0);
+            GetComponent<Renderer>().material.color = Color.clear;
+            RightBtn.GetComponent<Renderer>().material.color = Color.clear;
             gameObject.GetComponent<Collider2D>().enabled = false;
             RightBtn.gameObject.GetComponent<Collider2D>().enabled = false;
 

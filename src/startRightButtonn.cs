@@ -53,7 +53,7 @@ public class startRightButtonn : MonoBehaviour {
         if (smallbtn.MainMusic)
             GetComponent<AudioSource>().PlayOneShot(btnClick);
         // A forward step makes a back step possible, so the left arrow is shown and clickable.
-        LeftButton.GetComponent<Renderer>().material.color = new Color(1, 1, 1, 1);
+        LeftButton.GetComponent<Renderer>().material.color = Color.white;
         LeftButton.GetComponent<Collider2D>().enabled = true;
         startLeftButtonn.mClicked = false;
         doit = true;
@@ -104,7 +104,7 @@ public class startRightButtonn : MonoBehaviour {
             inObject = lvl50;
             outObject = lvl40;
             gameObject.GetComponent<Collider2D>().enabled = false;
-            GetComponent<Renderer>().material.color = new Color(0, 0, 0, 0);
+            GetComponent<Renderer>().material.color = Color.clear;
             lvl10.transform.position = leftPos.transform.position;
             welcomeScreen.transform.position = leftPos.transform.position;
         }

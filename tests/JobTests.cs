@@ -111,15 +111,15 @@ public class MenuTests : SceneTest
 
 public class ButtonTests : SceneTest
 {
-    static readonly Color grey = new Color(0.4f, 0.4f, 0.4f, 0.85f), white = new Color(1, 1, 1);
+    static readonly Color grey = new Color(0.4f, 0.4f, 0.4f, 0.85f);
 
     [Fact]
     public void LevelButtonsShowSavedStarsAndLoadAnUnlockedLevel()
     {
         var scene = new Scene("LEVEL1=2");
-        Assert.Equal(new[] { white, white, grey }, new[] { "1.star1", "1.star2", "1.star3" }.Select(star => Colour(scene, star)));
+        Assert.Equal(new[] { Color.white, Color.white, grey }, new[] { "1.star1", "1.star2", "1.star3" }.Select(star => Colour(scene, star)));
         Assert.Equal(grey, Colour(scene, "2.star1"));
-        Assert.Equal(white, Colour(scene, "2"));
+        Assert.Equal(Color.white, Colour(scene, "2"));
         Assert.Equal(grey, Colour(scene, "3"));
         Press(scene, "2");
         Assert.Equal(0.9f, scene["2"].transform.localScale.x);
@@ -132,7 +132,7 @@ public class ButtonTests : SceneTest
     public void LockedLevelLoadsNothingAndClicksSoundOnlyWithMusicOn()
     {
         var scene = new Scene();
-        Assert.Equal(white, Colour(scene, "1"));
+        Assert.Equal(Color.white, Colour(scene, "1"));
         Assert.Equal(grey, Colour(scene, "2"));
         Press(scene, "2");
         Assert.Equal("play noClick\n", printed.ToString());
