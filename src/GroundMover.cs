@@ -7,8 +7,7 @@ public class GroundMover : MonoBehaviour {
         {
             return;
         }
-        Vector3 tempPosition;
-        tempPosition = new Vector3();
+        Vector3 tempPosition = new Vector3();
         tempPosition.y = transform.position.y;
         tempPosition.z = transform.position.z;
         // Ground moves a bit slower than the runner: 1.05 becomes 1.

@@ -54,8 +54,7 @@ public class startLeftButtonn : MonoBehaviour {
             float fracJourney = distCovered / injourneyLength;
             inObject.transform.position = Vector3.Lerp(leftPos.transform.position, centerPos.transform.position, fracJourney);
 
-            float distCovered1 = (Time.time - startTime) * speed;
-            float fracJourney1 = distCovered1 / outjourneyLength;
+            float fracJourney1 = distCovered / outjourneyLength;
             outObject.transform.position = Vector3.Lerp(centerPos.transform.position, rightPos.transform.position, fracJourney1);
         }        
     }

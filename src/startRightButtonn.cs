@@ -41,8 +41,7 @@ public class startRightButtonn : MonoBehaviour {
             float fracJourney = distCovered / injourneyLength;
             inObject.transform.position = Vector3.Lerp(rightPos.transform.position, centerPos.transform.position, fracJourney);
 
-            float distCovered1 = (Time.time - startTime) * speed;
-            float fracJourney1 = distCovered1 / outjourneyLength;
+            float fracJourney1 = distCovered / outjourneyLength;
             // The outgoing page ends at leftPos, the same spot where pages are parked out of view.
             outObject.transform.position = Vector3.Lerp(centerPos.transform.position, leftPos.transform.position, fracJourney1);
         }
