@@ -25,7 +25,7 @@ public class startLeftButtonn : MonoBehaviour {
     public static int startSceenValue = 0;
     GameObject inObject;
     GameObject outObject;
-    bool doit = false;
+    bool sliding = false;
     public AudioClip btnClick;
     public GameObject RightBtn;
     // Use this for initialization
@@ -47,7 +47,7 @@ public class startLeftButtonn : MonoBehaviour {
 
     // Update is called once per frame
     void Update () {
-        if(doit && mClicked)
+        if(sliding && mClicked)
         {
             // Both pages use the same clock. With equal distances they arrive together.
             float distCovered = (Time.time - startTime) * speed;
@@ -68,7 +68,7 @@ public class startLeftButtonn : MonoBehaviour {
         // clickable again.
         RightBtn.gameObject.GetComponent<Collider2D>().enabled = true;
         RightBtn.GetComponent<Renderer>().material.color = Color.white;
-        doit = true;
+        sliding = true;
 
         if (startSceenValue == 0)//exit app
         {

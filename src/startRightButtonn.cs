@@ -12,7 +12,7 @@ public class startRightButtonn : MonoBehaviour {
 
     GameObject inObject;
     GameObject outObject;
-    bool doit = false;
+    bool sliding = false;
     public AudioClip btnClick;
     public GameObject LeftButton;
     public GameObject welcomeScreen, lvl10, lvl20, lvl30, lvl40, lvl50;
@@ -35,7 +35,7 @@ public class startRightButtonn : MonoBehaviour {
     void Update()
     {
         // Runs only while the left arrow isn't the last one pressed. OnMouseDown clears that flag.
-        if (doit && !startLeftButtonn.mClicked )
+        if (sliding && !startLeftButtonn.mClicked )
         {
             float distCovered = (Time.time - startTime) * speed;
             float fracJourney = distCovered / injourneyLength;
@@ -55,7 +55,7 @@ public class startRightButtonn : MonoBehaviour {
         LeftButton.GetComponent<Renderer>().material.color = Color.white;
         LeftButton.GetComponent<Collider2D>().enabled = true;
         startLeftButtonn.mClicked = false;
-        doit = true;
+        sliding = true;
         if (startLeftButtonn.startSceenValue == 0)//level 1
         {
             inObject = lvl10;
