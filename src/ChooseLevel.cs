@@ -75,11 +75,9 @@ public class ChooseLevel : MonoBehaviour {
             Application.LoadLevel(int.Parse(name));
         }
         else if (PlayerPrefs.GetInt("LEVEL" + (int.Parse(name) - 1), -1) != -1)
-        {
-            { if (smallbtn.MainMusic)
-              { GetComponent<AudioSource>().PlayOneShot(click); }
+        { if (smallbtn.MainMusic)
+          { GetComponent<AudioSource>().PlayOneShot(click); }
             Application.LoadLevel(int.Parse(name));
-            }
         }
         else if (smallbtn.MainMusic)
         {
