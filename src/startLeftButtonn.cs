@@ -66,7 +66,7 @@ public class startLeftButtonn : MonoBehaviour {
         mClicked = true;
         // After a back step a forward step is possible, so the right arrow is shown and made
         // clickable again.
-        RightBtn.gameObject.GetComponent<Collider2D>().enabled = true;
+        RightBtn.GetComponent<Collider2D>().enabled = true;
         RightBtn.GetComponent<Renderer>().material.color = Color.white;
         sliding = true;
 
@@ -93,14 +93,14 @@ public class startLeftButtonn : MonoBehaviour {
             GetComponent<Renderer>().material.color = Color.clear;
             RightBtn.GetComponent<Renderer>().material.color = Color.clear;
             gameObject.GetComponent<Collider2D>().enabled = false;
-            RightBtn.gameObject.GetComponent<Collider2D>().enabled = false;
+            RightBtn.GetComponent<Collider2D>().enabled = false;
 
-            start.gameObject.GetComponent<Renderer>().material.color = StartLabelWork.oldClr;
-            rate.gameObject.GetComponent<Renderer>().material.color = StartLabelWork.oldClr;
-            exit.gameObject.GetComponent<Renderer>().material.color = StartLabelWork.oldClr;
-            start.gameObject.GetComponent<Collider2D>().enabled = true;
-            rate.gameObject.GetComponent<Collider2D>().enabled = true;
-            exit.gameObject.GetComponent<Collider2D>().enabled = true;
+            start.GetComponent<Renderer>().material.color = StartLabelWork.oldClr;
+            rate.GetComponent<Renderer>().material.color = StartLabelWork.oldClr;
+            exit.GetComponent<Renderer>().material.color = StartLabelWork.oldClr;
+            start.GetComponent<Collider2D>().enabled = true;
+            rate.GetComponent<Collider2D>().enabled = true;
+            exit.GetComponent<Collider2D>().enabled = true;
 
         }
         else if (startSceenValue == 2)

@@ -121,7 +121,6 @@ namespace UnityEngine
         public string name;
         public string tag = "Untagged";
         public Transform transform { get; } = new Transform();
-        public GameObject gameObject => this;
         public bool activeSelf { get; private set; } = true;
 
         public GameObject(string name)
